@@ -87,7 +87,7 @@ public void TriggerEffect_SetPlayerDefeated(Int32 playerID) {
 }
 
 public void TriggerEffect_PlayerDestroyAllUnits(Int32 playerID) {
-  AddTriggerEffect("Player Destroy All Buildings");
+  AddTriggerEffect("Player Destroy All Units");
   SetTriggerEffectParamInt("Player", playerID, false);
 }
 
@@ -276,6 +276,63 @@ public void TriggerEffect_AttachEffect(Int32 unitID, String filename) {
   AddTriggerEffect("Attach Effect");
   SetTriggerEffectParamUnit("SrcObject", unitID, false);
   SetTriggerEffectParam("Filename", filename, false);
+}
+
+public void TriggerEffect_PlayerSetAge(Int32 playerID, Int32 age) {
+  AddTriggerEffect("Player Set Age");
+  SetTriggerEffectParamInt("PlayerID", playerID, false);
+  SetTriggerEffectParamInt("Age", age, false);
+}
+
+public void TriggerEffect_ArmyDestroy(Int32 armyPlayerID, Int32 armyID) {
+  AddTriggerEffect("Army Destroy");
+  SetTriggerEffectParamArmy("SrcArmy", armyPlayerID, armyID, false);
+}
+
+public void TriggerCondition_Timer(Single seconds) {
+  AddTriggerCondition("Timer");
+  SetTriggerConditionParamFloat("Seconds", seconds, false);
+}
+
+public void TriggerCondition_QuestVarCheck(String strQuestVar, String strOp, Int32 val) {
+  AddTriggerCondition("Quest Var Check");
+  SetTriggerConditionParam("QVName", strQuestVar, false);
+  SetTriggerConditionParam("Oper", strOp, false);
+  SetTriggerConditionParamInt("Value", val, false);
+}
+
+public void TriggerCondition_PlayerPopulation(Int32 playerID, String strOp, Int32 count) {
+  AddTriggerCondition("Player Population");
+  SetTriggerConditionParamInt("PlayerID", playerID, false);
+  SetTriggerConditionParam("Oper", strOp, false);
+  SetTriggerConditionParamInt("Count", count, false);
+}
+
+public void TriggerCondition_PlayerUnitCount(Int32 playerID, String strUnit, String strOp, Int32 count) {
+  AddTriggerCondition("Player Unit Count");
+  SetTriggerConditionParamInt("PlayerID", playerID, false);
+  SetTriggerConditionParam("ProtoUnit", strUnit, false);
+  SetTriggerConditionParam("Oper", strOp, false);
+  SetTriggerConditionParamInt("Count", count, false);
+}
+
+public void TriggerCondition_ArmyDistanceToPoint(Int32 armyPlayerID, Int32 armyID, String strPos, String strOp, Single distance) {
+  AddTriggerCondition("Army Distance to Point");
+  SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID, false);
+  SetTriggerConditionParam("DstPoint", strPos, false);
+  SetTriggerConditionParam("Oper", strOp, false);
+  SetTriggerConditionParamFloat("Distance", distance, false);
+}
+
+public void TriggerCondition_ArmyOwned(Int32 armyPlayerID, Int32 armyID, Int32 ownerPlayerID) {
+  AddTriggerCondition("Army Owned");
+  SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID, false);
+  SetTriggerConditionParamInt("PlayerID", ownerPlayerID, false);
+}
+
+public void TriggerCondition_ArmyIsDead(Int32 armyPlayerID, Int32 armyID) {
+  AddTriggerCondition("Army Is Dead");
+  SetTriggerConditionParamArmy("SrcArmy", armyPlayerID, armyID, false);
 }
 
 /// <summary>
@@ -676,5 +733,40 @@ public Int32 UtilsWA_SpawnWave(Single nDelay, Int32 nPlayer, String strUnitType,
   UnitData.Add(new UnitDataSet(strUnitType, nUnitsPerGroup));
   
   return UtilsWA_SpawnWaveLoop(nDelay, nPlayer, UnitData, nGroupCount, nGroupInterval, SpawnLocList, TargetLocList, 0, false, -1);
+}
+
+/// <summary>
+/// Runs once. Reads the player's level from the host variable playerLevel (the starting level when
+/// unset), holds it between the starting and the maximum level, and sets GT_PlayerTier right away
+/// to its tier: 1 for levels 20-24, 2 for 25-29, and so on up to 5 for level 40.
+/// </summary>
+private void UtilsGT_PreInit() {
+  if (_gtPreInitComplete == false) {
+    _gtPreInitComplete = true;
+    Int32 nLevel = 0;
+    Int32.TryParse(VariableGet("playerLevel", _gtStartingPlayerLevel.ToString()), out nLevel);
+    nLevel = Math.Min(Math.Max(nLevel, _gtStartingPlayerLevel), _gtMaxPlayerLevel);
+    CreateTrigger("UtilsGT_PLAYER_TIER_" + _gtCurrentTrackingIndex, true, true);
+    TriggerEffect_QuestVarSet(_gtPlayerTier, (nLevel - _gtStartingPlayerLevel) / _gtLevelsPerTier + 1);
+    _gtCurrentTrackingIndex++;
+  }
+}
+
+/// <summary>
+/// Runs once. For each tier, a trigger that waits for GT_PlayerTier to be that tier and then sets
+/// player 0's nuggets to that tier's hitpoints and attacks.
+/// </summary>
+private void UtilsGT_Init() {
+  if (_gtInitComplete == false) {
+    _gtInitComplete = true;
+    for (Int32 i = 0; i < _gtNuggetHp.Length; i++) {
+      CreateTrigger("UtilsGT_NUGGET_TIER_" + _gtCurrentTrackingIndex, true, false);
+      TriggerCondition_QuestVarCheck(_gtPlayerTier, "==", i + 1);
+      TriggerEffect_ModifyProtounit(0, _gtNuggetProtoUnit, ModifyProtoUnitFields.Hitpoints, _gtNuggetHp[i]);
+      TriggerEffect_ModifyProtounit(0, _gtNuggetProtoUnit, ModifyProtoUnitFields.HandAttackHack, _gtNuggetMeleeDps[i]);
+      TriggerEffect_ModifyProtounit(0, _gtNuggetProtoUnit, ModifyProtoUnitFields.RangedAttackPierce, _gtNuggetRangedDps[i]);
+      _gtCurrentTrackingIndex++;
+    }
+  }
 }
 }

@@ -328,20 +328,20 @@ void PostInitSetup( Class cSpawnerClass )
         // QVs
 
         // Thrace - Stable Camps
-        TriggerEffect_QuestVarSet("P4_CAMP1_STABLES1_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP1_STABLES2_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP1_STABLES3_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP1_A_STABLES1_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP1_A_STABLES2_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP1_A_STABLES3_ISDEAD",1);
 
-        TriggerEffect_QuestVarSet("P4_CAMP2_STABLES1_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP2_STABLES2_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP2_A_STABLES1_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP2_A_STABLES2_ISDEAD",1);
 
-        TriggerEffect_QuestVarSet("P4_CAMP3_STABLES1_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP3_STABLES2_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP3_STABLES3_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP3_A_STABLES1_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP3_A_STABLES2_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP3_A_STABLES3_ISDEAD",1);
 
 
-           TriggerEffect_QuestVarSet("P4_CAMP4_STABLES1_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P4_CAMP4_STABLES2_ISDEAD",1);
+           TriggerEffect_QuestVarSet("P4_CAMP4_A_STABLES1_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P4_CAMP4_A_STABLES2_ISDEAD",1);
 
         // Koiense - Stable Camps
         TriggerEffect_QuestVarSet("P4_CAMP1_B_STABLES1_ISDEAD",1);
@@ -552,6 +552,7 @@ void PostInitSetup( Class cSpawnerClass )
     private int _gtCurrentTrackingIndex = 1001;
     private readonly int _gtLevelsPerTier = 5;
     private readonly int _gtMaxPlayerLevel = 40;
+    private readonly string _gtNuggetProtoUnit = "Nugget";
     private readonly float[] _gtNuggetHp = new float[] { 150f, 180f, 225f, 450f, 700f };
     private readonly float[] _gtNuggetMeleeDps = new float[] { 0.18f, 0.18f, 0.27f, 0.55f, 0.7f };
     private readonly float[] _gtNuggetRangedDps = new float[] { 0.15f, 0.15f, 0.27f, 0.55f, 0.7f };

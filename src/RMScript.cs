@@ -161,6 +161,19 @@ public partial class RMScript : RandomMap
         return questTargetData;
     }
     /// <summary>
+    /// Places one nugget for player 0 exactly at the given map fractions.
+    /// </summary>
+    private void GenerateNuggetAtLoc(Class nuggetClass, float x, float z)
+    {
+        ObjectDef nugget = new ObjectDef("Nugget" + (m_NextNuggetIndex++));
+        nugget.AddItem(_gtNuggetProtoUnit, 1, 0f);
+        nugget.AddToClass(nuggetClass);
+        // Min and max distance 0 pin the nugget to the point.
+        nugget.SetMinDistance(0f);
+        nugget.SetMaxDistance(0f);
+        nugget.PlaceAtLoc(0, x, z, 1);
+    }
+    /// <summary>
     /// Builds one quest area per qualifying player, sized from a tile count.
     /// </summary>
     private void CreatePlayerAreas(Class playerAreaClass, int tiles, bool debug, bool ignoreAI)
@@ -199,7 +212,7 @@ public partial class RMScript : RandomMap
                     playerArea.SetQuest(true);
                     playerArea.Build();
 
-                    SetQuestTargetPlaceAtCenter("Player" + i, true);
+                    SetQuestTargetPlaceAtCenter("Player" + (NameSuffix - 1), true);
                 }
             }
         }
