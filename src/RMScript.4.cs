@@ -65,13 +65,16 @@ public partial class RMScript : RandomMap {
 			}
 			moveTriggerID = CreateTrigger (ArmyNamePrefix + m_CurrentCampIndex + "_TRIGGER_MOVE", false, false);
 			TriggerEffect_ArmyMove (playerID, nCampArmy, strTargetLoc, "true");
+			// A forced-army camp's move fires its loop trigger, as in the location camp.
+			if (bForceArmy)
+				SetTriggerEffectParamInt ("EventID", loopTriggerID, false);
 		}
 		spawnTriggerID = CreateTrigger (ArmyNamePrefix + m_CurrentCampIndex + "_TRIGGER_SPAWN", true, false, true);
 		TriggerCondition_Timer (nSpawnInterval);
 		if (nSpawnArmy > -1)
 			TriggerCondition_ArmyDistanceToPoint (playerID, nSpawnArmy, triggerLocString, "<", 10f);
 		if (MaintainCount > 0)
-			TriggerCondition_PlayerUnitCount (playerID, strDeployUnit, "<=", MaintainCount);
+			TriggerCondition_PlayerUnitCount (playerID, strDeployUnit, "<", MaintainCount);
 		if (!string.IsNullOrEmpty (strReqQuestVar))
 			TriggerCondition_QuestVarCheck (strReqQuestVar, "==", 0);
 		// Deployment pauses while the player's population is 180 or more. Setting ATTACK_COMPLETE

@@ -393,7 +393,7 @@ void PostInitSetup( Class cSpawnerClass )
         TriggerEffect_QuestVarSet("P6_GREATHALL1_ISDEAD",1);
         // Stables
         TriggerEffect_QuestVarSet("P6_STABLES1_ISDEAD",1);
-        TriggerEffect_QuestVarSet("P6_STABLES1_ISDEAD",1);
+        TriggerEffect_QuestVarSet("P6_STABLES2_ISDEAD",1);
         // Personal Lookout Towers
         TriggerEffect_QuestVarSet("P6_LOOKOUT1_ISDEAD",1);
         TriggerEffect_QuestVarSet("P6_LOOKOUT2_ISDEAD",1);

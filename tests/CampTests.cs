@@ -78,6 +78,10 @@ public class CampTests
         Assert.Equal("12", loop.If("Timer").P("Seconds"));
         Assert.Equal("2,0,2", loop.Do("Army Move").P("DstPoint"));
         Assert.Equal(loop.Id(), T("UtilsCA_CAMPL_1001_TRIGGER_MOVE").Do("Army Move").P("EventID"));
+
+        // The area camp has no public forced-army overload; its move must fire its loop too.
+        Call(script, "Core_MakeCampInArea", 4, "Stable", "Horse", 0f, 30f, "3,0,3", true, new Class("c"), script.FindArea("Citadel"), 0f, 0f, "", 0f, 0f, false, "", -1, -1);
+        Assert.Equal(T("UtilsCA_CAMPA_1002_TRIGGER_LOOP").Id(), T("UtilsCA_CAMPA_1002_TRIGGER_MOVE").Do("Army Move").P("EventID"));
     }
 
     [Fact]
