@@ -39,12 +39,12 @@ public partial class RMScript : RandomMap {
 		spawner.AddItem(strFactoryUnit, 1, 0f);
 		spawner.AddToClass(cSpawnerClass);
 		if (nEdgeDist > 0f) {
-			Constraint nEdgeConstraint = new EdgeDistanceConstraint (ArmyNamePrefix + m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist);
-			spawner.AddConstraint(nEdgeConstraint);
+			Constraint edgeConstraint = new EdgeDistanceConstraint (ArmyNamePrefix + m_CurrentCampIndex + "_EDGE", spawnArea, nEdgeDist);
+			spawner.AddConstraint(edgeConstraint);
 		}
 		if (nClassDist > 0f) {
-			Constraint nClassConstraint = new ClassDistanceConstraint (ArmyNamePrefix + m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist);
-			spawner.AddConstraint(nClassConstraint);
+			Constraint classConstraint = new ClassDistanceConstraint (ArmyNamePrefix + m_CurrentCampIndex + "_CLASS", cSpawnerClass, nClassDist);
+			spawner.AddConstraint(classConstraint);
 		}
 		spawner.PlaceInArea(playerID, spawnArea, 1);
 		GetUnitPosition (spawner.GetUnitPlacedOfPlayer (playerID), out posX, out posZ);
@@ -192,13 +192,13 @@ public partial class RMScript : RandomMap {
 		UtilsGT_PreInit();
 		SetStatusText("", 0.01f);
 		// A scenarioFile variable is required. Without it, loading stops with an error status.
-		string nSpecificScenario = VariableGet("scenarioFile", "");
-		if (string.IsNullOrEmpty(nSpecificScenario)) {
+		string strScenarioFile = VariableGet("scenarioFile", "");
+		if (string.IsNullOrEmpty(strScenarioFile)) {
 			SetStatusText("Failed to load. Invalid scenarioFile.", 1.0f);
 			return;
 		}
 		GetTerrain("Greek Inland");
-		InitializeFromScenario(nSpecificScenario);
+		InitializeFromScenario(strScenarioFile);
 		SetSkipBeautify(true);
 		Class objectiveClass = new Class("questTargets");
 		Class nuggetClass = new Class("nuggets");

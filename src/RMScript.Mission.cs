@@ -21,7 +21,7 @@ void PostInitSetup( Class cSpawnerClass )
 
     // The boat follows these points in order going out and in reverse coming back. The last point
     // sits next to the landing nav point.
-    List<string> NeuralinkAttack = new List<string>() 
+    List<string> TransportAttackWaypoints = new List<string>() 
     { "415,0,549", // -- One hill below Better Navpoints
         "353,0,450",
         "304,0,420", // -- Middle of bridge
@@ -31,9 +31,9 @@ void PostInitSetup( Class cSpawnerClass )
          "197,0,185" }; // -- Ranged unit itself just goes past the line here
 
      // -- Persians
-	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_1", strTransportSpawn, NeuralinkAttack, strTransportLanding, strTransportAttackTarget );
-	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_2", strTransportSpawn, NeuralinkAttack, strTransportLanding, strTransportAttackTarget );
-	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_3", strTransportSpawn, NeuralinkAttack, strTransportLanding, strTransportAttackTarget );
+	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_1", strTransportSpawn, TransportAttackWaypoints, strTransportLanding, strTransportAttackTarget );
+	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_2", strTransportSpawn, TransportAttackWaypoints, strTransportLanding, strTransportAttackTarget );
+	CreateTransportAttack(7, "No_Civ_UtilityBoat","No_Inf_Spearman",16,"Event_XportAttack_3", strTransportSpawn, TransportAttackWaypoints, strTransportLanding, strTransportAttackTarget );
 
     // ----PERSIAN Hasdrubal Assault------------------------TYLIS
          // -- Persian only, CE Hoplite spawns
@@ -283,7 +283,7 @@ void PostInitSetup( Class cSpawnerClass )
 	                            // will never grow to be larger than this.
 
 	    int armyID = -1;
-	    string strPatrolX = "";
+	    string strPatrolStart = "";
 	    // Patrol setup talks to the AI through a fixed call order. First come the patrol count and
 	    // maximum size, then for each patrol addNewPatrol with its waypoint count, that many X
 	    // then Z coordinates, and finally createPatrolWithArmy.
@@ -299,10 +299,10 @@ void PostInitSetup( Class cSpawnerClass )
 			armyID = CreateArmy(player_number, "Patrol army "+i.ToString());
 
 			// Create and declare waypoints
-			strPatrolX = GetTriggerLocationString(P2_CityPatrols[i][0].X, P2_CityPatrols[i][0].Z);
+			strPatrolStart = GetTriggerLocationString(P2_CityPatrols[i][0].X, P2_CityPatrols[i][0].Z);
 			// Each patrol army appears at its own first waypoint, so the route starts where the
 			// units already stand.
-			TriggerEffect_ArmyDeploy(player_number, armyID, "Ce_Inf_Spearman", strPatrolX, P2_Patrol_Size, "true");
+			TriggerEffect_ArmyDeploy(player_number, armyID, "Ce_Inf_Spearman", strPatrolStart, P2_Patrol_Size, "true");
 
 			// The count passed here must match the number of coordinate pairs sent next. Two
 			// patrols of 3 points each make 2 addNewPatrol calls and 12 coordinate calls.
@@ -456,9 +456,9 @@ void PostInitSetup( Class cSpawnerClass )
             int tiDeleteXPort = CreateTrigger("X_XPORT_DELETE_" + m_CurrentTriggerIndex);
 
             // The caller's list is copied because the return path below removes from it and
-            // reverses it. PostInitSetup passes the same NeuralinkAttack list to three calls, so
-            // editing it in place would hand the second and third calls a shortened, reversed
-            // route.
+            // reverses it. PostInitSetup passes the same TransportAttackWaypoints list to three
+            // calls, so editing it in place would hand the second and third calls a shortened,
+            // reversed route.
             List<string> waypointsCopy = new List<string>();
             attackWaypoints.ForEach(s => waypointsCopy.Add(s));
 

@@ -422,11 +422,11 @@ private Int32 UtilsAH_AddTrigger_MOVEMENT(Int32 nArmyID, Int32 nPlayer, List<Str
   Int32 our_returnValue = -1;
   
   for (Int32 i = 0; i < i_numTargetLocs; i++) {
-    String str_randomTargetLoc = TargetLocList[i];
+    String str_targetLoc = TargetLocList[i];
     Int32 triggerID = CreateTrigger("UtilsAH_A" + TrackingIndex + "_MOVE_" + i, false, false);
     // This move's EventID is filled in by the next pass, or after the loop, through
     // SetTriggerEffectParamInt on this trigger's last effect.
-    TriggerEffect_ArmyMove(nPlayer, nArmyID, str_randomTargetLoc, "true");
+    TriggerEffect_ArmyMove(nPlayer, nArmyID, str_targetLoc, "true");
     TriggerCondition_ArmyOwned(nPlayer, nArmyID, nPlayer);
     if (i == 0) {
       SwitchToTrigger(triggerToDeployTroops);
