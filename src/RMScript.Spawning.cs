@@ -63,7 +63,7 @@ public partial class RMScript : RandomMap
     {
         // One group with interval 0. With nDelay above 0 it gets a timer condition; with nDelay 0
         // no delay is attached.
-        return UtilsWA_SpawnWaveLoop(nDelay, nPlayer, UnitData, 1, 0.0f, SpawnLocList, TargetLocList, 0.0f, false, -1); ;
+        return UtilsWA_SpawnWaveLoop(nDelay, nPlayer, UnitData, 1, 0.0f, SpawnLocList, TargetLocList, 0.0f, false, -1);
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ public partial class RMScript : RandomMap
     {
         // Same as the single-wave overload, but the group joins the given army instead of a new
         // one.
-        return UtilsWA_SpawnWaveLoop(nDelay, nPlayer, UnitData, 1, 0.0f, SpawnLocList, TargetLocList, 0.0f, false, PredefinedArmyID); ;
+        return UtilsWA_SpawnWaveLoop(nDelay, nPlayer, UnitData, 1, 0.0f, SpawnLocList, TargetLocList, 0.0f, false, PredefinedArmyID);
     }
 
     /// <summary>

@@ -352,10 +352,9 @@ public void UtilsAH_SetAttackComplete(Single nDelay) {
 
 // Set AttackComplete flag to true or false.  Attacks will not deploy anymore once it's true.
 private Int32 UtilsAH_AddTrigger_ATTACK_COMPLETE(Single nDelay, Boolean bAttackComplete) {
-  Int32 eventID = -1;
   // The index suffix keeps trigger names unique across repeated calls, and it is bumped after each
   // use.
-  eventID = CreateTrigger("UtilsAH_ATTACK_COMPLETE_" + m_CurrentForceCompleteIndex, true, false);
+  Int32 eventID = CreateTrigger("UtilsAH_ATTACK_COMPLETE_" + m_CurrentForceCompleteIndex, true, false);
   Int32 i_AttackComplete = 0; // Defaults to FALSE
   if (bAttackComplete == true) {
     i_AttackComplete = 1;

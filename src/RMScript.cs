@@ -54,103 +54,99 @@ public partial class RMScript : RandomMap
                 int areaTeam = ExternObjGetTeam(i);
                 if (areaTeam >= 0)
                 {
-                    int areaOwner = areaTeam;
-                    if (areaOwner >= 0)
+                    string data = ExternObjGetData(i);
+                    // An entry with empty data is skipped entirely and does not appear in
+                    // either returned dictionary.
+                    if (data != "")
                     {
-                        string data = ExternObjGetData(i);
-                        // An entry with empty data is skipped entirely and does not appear in
-                        // either returned dictionary.
-                        if (data != "")
+                        List<Constraint> constraintList = null;
+                        // With no constraints registered for this area, constraintList stays
+                        // null and the constraint loops below are skipped.
+                        mQuestTargetConstraints.TryGetValue(areaName, out constraintList);
+                        // A per-object force-to-centre wins, otherwise the per-area setting
+                        // applies. If the area has no entry, TryGetValue leaves atCenter
+                        // false.
+                        bool atCenter = ExternObjGetForceToCenter(i);
+                        if (atCenter == false)
                         {
-                            List<Constraint> constraintList = null;
-                            // With no constraints registered for this area, constraintList stays
-                            // null and the constraint loops below are skipped.
-                            mQuestTargetConstraints.TryGetValue(areaName, out constraintList);
-                            // A per-object force-to-centre wins, otherwise the per-area setting
-                            // applies. If the area has no entry, TryGetValue leaves atCenter
-                            // false.
-                            bool atCenter = ExternObjGetForceToCenter(i);
-                            if (atCenter == false)
+                            mQuestTargetPlaceAtCenter.TryGetValue(areaName, out atCenter);
+                        }
+                        string type = ExternObjGetType(i);
+                        string name = ExternObjGetName(i);
+                        if (type == "proto")
+                        {
+                            ObjectDef questTargetPrototypeObject = new ObjectDef(name);
+                            // Added before the count check, so a zero-count or unplaceable
+                            // prototype is still returned, just never placed. A repeated name
+                            // makes Dictionary.Add throw.
+                            questTargetData.ObjectList.Add(name, questTargetPrototypeObject);
+                            int count = ExternObjGetCount(i);
+                            if (count > 0)
                             {
-                                mQuestTargetPlaceAtCenter.TryGetValue(areaName, out atCenter);
-                            }
-                            string type = ExternObjGetType(i);
-                            string name = ExternObjGetName(i);
-                            if (type == "proto")
-                            {
-                                ObjectDef questTargetPrototypeObject = new ObjectDef(name);
-                                // Added before the count check, so a zero-count or unplaceable
-                                // prototype is still returned, just never placed. A repeated name
-                                // makes Dictionary.Add throw.
-                                questTargetData.ObjectList.Add(name, questTargetPrototypeObject);
-                                int count = ExternObjGetCount(i);
-                                if (count > 0)
+                                if (ExternObjGetUseQuestTargetIndicator(i) == true)
                                 {
-                                    if (ExternObjGetUseQuestTargetIndicator(i) == true)
-                                    {
-                                        questTargetPrototypeObject.SetQuestTargetIndicator("Effects\\GamePlay\\Highlight\\Highlight.xml");
-                                    }
-                                    // Each placed copy is a single instance of the data item, so
-                                    // count alone sets how many appear. If AddItem fails, nothing
-                                    // is placed but the entry stays in ObjectList.
-                                    if (questTargetPrototypeObject.AddItem(data, 1, clusterDistance) == true)
-                                    {
-                                        if (questTargetClass != null)
-                                        {
-                                            questTargetPrototypeObject.AddToClass(questTargetClass);
-                                        }
-                                        if (constraintList != null)
-                                        {
-                                            foreach (Constraint constraint in constraintList)
-                                            {
-                                                questTargetPrototypeObject.AddConstraint(constraint);
-                                            }
-                                        }
-                                        if (atCenter == true)
-                                        {
-                                            questTargetPrototypeObject.PlaceAtAreaLoc(areaOwner, area, count);
-                                        }
-                                        else
-                                        {
-                                            questTargetPrototypeObject.PlaceInArea(areaOwner, area, count);
-                                        }
-                                    }
+                                    questTargetPrototypeObject.SetQuestTargetIndicator("Effects\\GamePlay\\Highlight\\Highlight.xml");
                                 }
-                            }
-                            else if (type == "group")
-                            {
-                                Grouping questTargetGrouping = new Grouping(name, data);
-                                // Groups may extend past the map edge rather than fail placement.
-                                questTargetGrouping.SetGroupingPlaceOffMapOK(true);
-                                // As with prototypes, duplicate group names throw here, and
-                                // zero-count groups are returned without being placed.
-                                questTargetData.GroupingList.Add(name, questTargetGrouping);
-                                int count = ExternObjGetCount(i);
-                                if (count > 0)
+                                // Each placed copy is a single instance of the data item, so
+                                // count alone sets how many appear. If AddItem fails, nothing
+                                // is placed but the entry stays in ObjectList.
+                                if (questTargetPrototypeObject.AddItem(data, 1, clusterDistance) == true)
                                 {
                                     if (questTargetClass != null)
                                     {
-                                        questTargetGrouping.AddToClass(questTargetClass);
+                                        questTargetPrototypeObject.AddToClass(questTargetClass);
                                     }
-                                    GroupingRotationType rotationType = ExternObjGetGroupingRotationType(i);
-                                    questTargetGrouping.SetRotationType(rotationType);
-                                    bool rotateTo = ExternObjGetGroupingRotateUnitOrientations(i);
-                                    questTargetGrouping.SetRotateUnitOrientations(rotateTo);
                                     if (constraintList != null)
                                     {
                                         foreach (Constraint constraint in constraintList)
                                         {
-                                            questTargetGrouping.AddConstraint(constraint);
+                                            questTargetPrototypeObject.AddConstraint(constraint);
                                         }
                                     }
                                     if (atCenter == true)
                                     {
-                                        questTargetGrouping.PlaceAtAreaLoc(areaOwner, area, count);
+                                        questTargetPrototypeObject.PlaceAtAreaLoc(areaTeam, area, count);
                                     }
                                     else
                                     {
-                                        questTargetGrouping.PlaceInArea(areaOwner, area, count);
+                                        questTargetPrototypeObject.PlaceInArea(areaTeam, area, count);
                                     }
+                                }
+                            }
+                        }
+                        else if (type == "group")
+                        {
+                            Grouping questTargetGrouping = new Grouping(name, data);
+                            // Groups may extend past the map edge rather than fail placement.
+                            questTargetGrouping.SetGroupingPlaceOffMapOK(true);
+                            // As with prototypes, duplicate group names throw here, and
+                            // zero-count groups are returned without being placed.
+                            questTargetData.GroupingList.Add(name, questTargetGrouping);
+                            int count = ExternObjGetCount(i);
+                            if (count > 0)
+                            {
+                                if (questTargetClass != null)
+                                {
+                                    questTargetGrouping.AddToClass(questTargetClass);
+                                }
+                                GroupingRotationType rotationType = ExternObjGetGroupingRotationType(i);
+                                questTargetGrouping.SetRotationType(rotationType);
+                                bool rotateTo = ExternObjGetGroupingRotateUnitOrientations(i);
+                                questTargetGrouping.SetRotateUnitOrientations(rotateTo);
+                                if (constraintList != null)
+                                {
+                                    foreach (Constraint constraint in constraintList)
+                                    {
+                                        questTargetGrouping.AddConstraint(constraint);
+                                    }
+                                }
+                                if (atCenter == true)
+                                {
+                                    questTargetGrouping.PlaceAtAreaLoc(areaTeam, area, count);
+                                }
+                                else
+                                {
+                                    questTargetGrouping.PlaceInArea(areaTeam, area, count);
                                 }
                             }
                         }
