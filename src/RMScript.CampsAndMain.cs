@@ -77,9 +77,9 @@ public partial class RMScript : RandomMap {
 			TriggerCondition_PlayerUnitCount (playerID, strDeployUnit, "<", MaintainCount);
 		if (!string.IsNullOrEmpty (strReqQuestVar))
 			TriggerCondition_QuestVarCheck (strReqQuestVar, "==", 0);
-		// Deployment pauses while the player's population is 180 or more. Setting ATTACK_COMPLETE
-		// to nonzero stops every camp.
-		TriggerCondition_PlayerPopulation (playerID, "<", 180);
+		// Deployment pauses while the player's population is m_MaxPopAllowed or more. Setting
+		// ATTACK_COMPLETE to nonzero stops every camp.
+		TriggerCondition_PlayerPopulation (playerID, "<", m_MaxPopAllowed);
 		TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 		TriggerEffect_ArmyDeploy (playerID, nCampArmy, strDeployUnit, triggerLocString, 1, strDeploy);
 		// Each deploy fires the move trigger, so newly deployed units also head for strTargetLoc.
@@ -174,7 +174,7 @@ public partial class RMScript : RandomMap {
 			TriggerCondition_PlayerUnitCount (playerID, strDeployUnit, "<", MaintainCount);
 		if (!string.IsNullOrEmpty (strReqQuestVar))
 			TriggerCondition_QuestVarCheck (strReqQuestVar, "==", 0);
-		TriggerCondition_PlayerPopulation (playerID, "<", 180);
+		TriggerCondition_PlayerPopulation (playerID, "<", m_MaxPopAllowed);
 		TriggerCondition_QuestVarCheck("ATTACK_COMPLETE", "==", 0);
 		TriggerEffect_ArmyDeploy (playerID, nCampArmy, strDeployUnit, triggerLocString, 1, strDeploy);
 		if (moveTriggerID > -1)
